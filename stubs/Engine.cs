@@ -67,11 +67,9 @@ namespace UnityEngine
         /// <summary>The two objects collide: OnCollisionEnter goes to the scripts of both.</summary>
         public static void Collide(GameObject first, GameObject second)
         {
-            var firstScripts = Scripts(new[] { first });
-            var secondScripts = Scripts(new[] { second });
-            foreach (var script in firstScripts)
+            foreach (var script in Scripts(new[] { first }))
                 Send(script, "OnCollisionEnter", new Collision { gameObject = second });
-            foreach (var script in secondScripts)
+            foreach (var script in Scripts(new[] { second }))
                 Send(script, "OnCollisionEnter", new Collision { gameObject = first });
         }
 
