@@ -134,14 +134,17 @@ public static class Game
                 Frames(seconds);
                 return "";
             case "hit" when words.Length == 3:
-                if (Find(words[1]) == null || Find(words[2]) == null)
-                    return "no object named " + (Find(words[1]) == null ? words[1] : words[2]) + "\n";
-                Engine.Collide(Find(words[1]), Find(words[2]));
+                var first = Find(words[1]);
+                var second = Find(words[2]);
+                if (first == null || second == null)
+                    return "no object named " + (first == null ? words[1] : words[2]) + "\n";
+                Engine.Collide(first, second);
                 break;
             case "out" when words.Length == 2:
-                if (Find(words[1]) == null)
+                var leaving = Find(words[1]);
+                if (leaving == null)
                     return "no object named " + words[1] + "\n";
-                Engine.LeaveView(Find(words[1]));
+                Engine.LeaveView(leaving);
                 break;
             case "show" when words.Length == 1:
                 return Show();
