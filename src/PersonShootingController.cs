@@ -65,6 +65,7 @@ public class PersonShootingController : MonoBehaviour
     {
         int[] s = PlayerPrefsX.GetIntArray("Scores"); //get int array Scores
         string[] x = PlayerPrefsX.GetStringArray("playerNames"); //get player name array
+        highscore = 0; // a name not stored has no high score, whatever the last player had
         var pn = new UnityScript.Lang.Array(); //instatiate as array
         pn = x; // store x value into pn
         var z = new System.Collections.Generic.List<int>(); //instantiate as list

@@ -20,9 +20,9 @@ public class PivotController : MonoBehaviour
         mySpeedForce = (PersonShootingController) GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(PersonShootingController));
 		transform.Rotate(Vector3.forward * Input.GetAxis("Vertical") * rotationSpeed * Time.deltaTime);
 
-	    // eulerAngles.z is in 0..360, so a tilt the other way reads as 350. A rounded 10 snaps
-	    // back to 9 and a rounded 350 to 351, keeping aim within about ten degrees each way.
-	    if (Mathf.Round(transform.eulerAngles.z) == 10)
+	    // eulerAngles.z is in 0..360, so a tilt the other way reads as 350. A rounded 10 or more snaps
+	    // back to 9 and a rounded 350 or less to 351, keeping aim within about ten degrees each way.
+	    if (Mathf.Round(transform.eulerAngles.z) >= 10 && transform.eulerAngles.z < 180)
 	    {
 	        var v2 = transform.eulerAngles;
 	        var temp = 9;
@@ -30,7 +30,7 @@ public class PivotController : MonoBehaviour
 	        transform.eulerAngles = v2;
 	    }
 
-	    if (Mathf.Round(transform.eulerAngles.z) == 350)
+	    if (Mathf.Round(transform.eulerAngles.z) <= 350 && transform.eulerAngles.z > 180)
 	    {
 	        var v2 = transform.eulerAngles;
 	        var temp = 351;

@@ -9,7 +9,7 @@ public class timingScript : MonoBehaviour
 	// Use this for initialization
 	public void Start () 
 	{
-		
+		startTime = Time.time;
 	}
 	
 	// Update is called once per frame
@@ -20,7 +20,7 @@ public class timingScript : MonoBehaviour
 
 		gameDuration = Time.time - startTime;
 		// Truncation makes the check below hold for the whole span from 30.0 to 31.0.
-		gameInSeconds = (int)Time.time;
+		gameInSeconds = (int)gameDuration;
 	
 		if(gameInSeconds==30) //if time is equal to 30 seconds then stop time, waiting for user input to exit game
 		{

@@ -73,6 +73,10 @@ public class GameTests
         Play("Bob");
         Assert.Equal(6, PersonShootingController.highscore);
         Assert.Equal(new[] { "Bob", "Ann" }, PlayerPrefsX.GetStringArray("playerNames"));
+        PersonShootingController.playername = "Dan";
+        PersonShootingController.loadScore();
+        Assert.Equal(0, PersonShootingController.highscore);
+        Assert.Equal(new[] { "Bob", "Ann", "Dan" }, PlayerPrefsX.GetStringArray("playerNames"));
     }
 
     [Fact]
@@ -128,6 +132,12 @@ public class GameTests
         Run("hold space 0.2");
         Assert.True(Get<Rigidbody>("Canonball(Clone)").force.x < 0);
         Run("axis Vertical -1 2");
+        Assert.InRange(player.eulerAngles.z, 350, 351);
+        // Faster than a degree a frame, the turn steps over 10 and 350 and is held all the same.
+        Get<PivotController>("Player").rotationSpeed = 100;
+        Run("axis Vertical 1 1");
+        Assert.InRange(player.eulerAngles.z, 9, 10);
+        Run("axis Vertical -1 1");
         Assert.InRange(player.eulerAngles.z, 350, 351);
     }
 
@@ -245,16 +255,18 @@ public class GameTests
     }
 
     [Fact]
-    public void GameTimeRunsFasterShowsAndStopsAtThirtySeconds()
+    public void GameTimeRunsFasterShowsAndStopsAtThirtySecondsOfTheLevel()
     {
+        Run("wait 40");
         Play();
+        var timer = Get<timingScript>("Timer");
         Run("wait 1");
-        Assert.Equal(2.18f, Time.time, 2);
-        Assert.Contains("Time in seconds: " + Get<timingScript>("Timer").gameDuration, Gui);
+        Assert.Equal(2.1f, timer.gameDuration, 2);
+        Assert.Contains("Time in seconds: " + timer.gameDuration, Gui);
         Run("wait 20");
-        Assert.InRange(Time.time, 30, 30.05f);
+        Assert.InRange(timer.gameDuration, 30, 30.05f);
         Run("wait 1");
-        Assert.InRange(Time.time, 30, 30.05f);
+        Assert.InRange(timer.gameDuration, 30, 30.05f);
     }
 
     [Fact]
