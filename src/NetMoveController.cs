@@ -69,19 +69,15 @@ public class NetMoveController : MonoBehaviour
 
         if (hitleft == true)
         {
-            var temp = transform.position.x + 0.1f;
-
-            var v2 = transform.position;
-            v2.x = temp;
-            transform.position = v2;
+            var position = transform.position;
+            position.x += 0.1f;
+            transform.position = position;
         }
         if (hitright == true)
         {
-            var temp = transform.position.x - 0.1f;
-
-            var v2 = transform.position;
-            v2.x = temp;
-            transform.position = v2;
+            var position = transform.position;
+            position.x -= 0.1f;
+            transform.position = position;
         }
 
         // At exactly y 0 neither branch runs, so the material stays as it was.

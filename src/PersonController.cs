@@ -21,18 +21,16 @@ public class PersonController : MonoBehaviour
         // rounded x stays above 5.
         if (Mathf.Round(transform.position.x) > 5)
         {
-            var v2 = transform.position;
-            var temp = transform.position.x - 0.3f;
-            v2.x = temp;
-            transform.position = v2;
+            var position = transform.position;
+            position.x -= 0.3f;
+            transform.position = position;
         }
 	    // Likewise, pushback toward larger x starts below about x -13.5.
 	    if (Mathf.Round(transform.position.x) < -13)
 	    {
-	        var v2 = transform.position;
-	        var temp = transform.position.x + 0.3f;
-	        v2.x = temp;
-	        transform.position = v2;
+	        var position = transform.position;
+	        position.x += 0.3f;
+	        transform.position = position;
 	    }
 	}
 }

@@ -24,18 +24,16 @@ public class PivotController : MonoBehaviour
 	    // back to 9 and a rounded 350 or less to 351, keeping aim within about ten degrees each way.
 	    if (Mathf.Round(transform.eulerAngles.z) >= 10 && transform.eulerAngles.z < 180)
 	    {
-	        var v2 = transform.eulerAngles;
-	        var temp = 9;
-	        v2.z = temp;
-	        transform.eulerAngles = v2;
+	        var angles = transform.eulerAngles;
+	        angles.z = 9;
+	        transform.eulerAngles = angles;
 	    }
 
 	    if (Mathf.Round(transform.eulerAngles.z) <= 350 && transform.eulerAngles.z > 180)
 	    {
-	        var v2 = transform.eulerAngles;
-	        var temp = 351;
-	        v2.z = temp;
-	        transform.eulerAngles = v2;
+	        var angles = transform.eulerAngles;
+	        angles.z = 351;
+	        transform.eulerAngles = angles;
 	    }
 	}
 

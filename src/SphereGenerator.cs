@@ -29,9 +29,7 @@ public class SphereGenerator : MonoBehaviour
         // under the cap.
         if (numberOfSpheres < maxSpheres) // maxium number of spheres
         {
-            Rigidbody instantiatedSphere = null;
-
-            instantiatedSphere = (Rigidbody)Instantiate(sphere,
+            Rigidbody instantiatedSphere = (Rigidbody)Instantiate(sphere,
                         new Vector3(Random.Range(xLeft, xRight), yTop, 5), // random generation of sphere with x range from left-screen to right-screen
                         Quaternion.identity); // no rotation
             // Integer Random.Range excludes its max, so drag is 3..9.
