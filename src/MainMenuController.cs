@@ -80,7 +80,7 @@ public class MainMenuController : MonoBehaviour
         {
             // playername must be set before loadScore, which looks up this name and may add it to
             // the stored table.
-            PersonShootingController.playername = sname.ToString();//store username into playername field after casting it to a string 
+            PersonShootingController.playername = sname;//store username into playername field
             PersonShootingController.loadScore();//call load score function
             // The name and high score reach level 1 only through the static fields.
             Application.LoadLevel(1);//load level 1

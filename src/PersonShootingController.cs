@@ -64,19 +64,18 @@ public class PersonShootingController : MonoBehaviour
     public static void loadScore()
     {
         int[] s = PlayerPrefsX.GetIntArray("Scores"); //get int array Scores
-        string[] x = PlayerPrefsX.GetStringArray("playerNames"); //get player name array
+        string[] names = PlayerPrefsX.GetStringArray("playerNames"); //get player name array
         highscore = 0; // a name not stored has no high score, whatever the last player had
-        var pn = new UnityScript.Lang.Array(); //instatiate as array
-        pn = x; // store x value into pn
-        var z = new System.Collections.Generic.List<int>(); //instantiate as list
+        UnityScript.Lang.Array nameList = names; // names as a dynamic array
+        var scoreList = new System.Collections.Generic.List<int>(); //instantiate as list
         
         foreach (int s1 in s)
      {
-          z.Add(s1); //s1 value appended to z list
+          scoreList.Add(s1); //s1 value appended to scoreList
     }
         for (int i = 0; i < s.Length; i++) //increment from 0 through the array
 		{
-			if (playername == x[i]) //compare playername variable store to the value reflected by in in the x array
+			if (playername == names[i]) //compare playername variable store to the value reflected by in in the names array
 		   {
 				highscore = s[i];   //place score value of s[i] stored to the highscore variable
 		   }
@@ -85,13 +84,13 @@ public class PersonShootingController : MonoBehaviour
 	    // more than once.
 	    if (highscore == 0) //if highscore is equal to zero
 	    {
-	        pn.push(playername); //push new player name values onto tha array
-	        z.Add(0); //add 0
+	        nameList.push(playername); //push new player name values onto tha array
+	        scoreList.Add(0); //add 0
 	    }
         // Converts the dynamic array back to string[] for PlayerPrefsX.
-        x = (string[])pn.ToBuiltin(typeof(string)); //place x value into x
-        s = z.ToArray(); //place s value into z
-        PlayerPrefsX.SetStringArray("playerNames", x); //apply to PlayerPrefsX String array
+        names = (string[])nameList.ToBuiltin(typeof(string)); //place nameList value into names
+        s = scoreList.ToArray(); //place scoreList value into s
+        PlayerPrefsX.SetStringArray("playerNames", names); //apply to PlayerPrefsX String array
         PlayerPrefsX.SetIntArray("Scores", s); //aaply to PlayerPrefsX Int Array
     }
 
