@@ -33,8 +33,7 @@ public class PersonShootingController : MonoBehaviour
     
     public void Start () 
     {
-        // attempts is only shown in the HUD. The level change in Update compares attemptnumber
-        // with 10 directly.
+        // attempts is shown in the HUD, and Update changes level once attemptnumber passes it.
         attempts = 10;//assign attempts
         // Start runs in every scene, so the attempt count restarts for each level.
         attemptnumber = 0; //assign attemptnumber
@@ -161,7 +160,7 @@ public class PersonShootingController : MonoBehaviour
             attemptnumber += 1; //increment the number of rounds
 		    // The check runs after firing, so the 11th release still shoots and then triggers
 		    // Loader.
-		    if (attemptnumber > 10)
+		    if (attemptnumber > attempts)
 		    {
                 Loader(); // if the number of rounds is greater than 10 then call loader function and change levels
 		    }
