@@ -37,8 +37,8 @@ public class GameOverScript : MonoBehaviour
         // Descending bubble sort that repeats passes until one makes no swap. Empty or
         // single-entry arrays finish after one pass, and equal scores keep their stored order.
         bool swapped = true;
-        string temp; //temo storage for swapping names
-        int temp2; //temp storage for swapping scores
+        string tempName; //temo storage for swapping names
+        int tempScore; //temp storage for swapping scores
         //bubble sort algorithm for sorting values
         while (swapped)
         {
@@ -48,12 +48,12 @@ public class GameOverScript : MonoBehaviour
             {
                 if (s[i] < s[i + 1]) //check if played score is lower than current array score
                 {
-                    temp = sname[i + 1]; //store play name value into temp
-                    temp2 = s[i + 1]; // store player score value into temp
+                    tempName = sname[i + 1]; //store play name value into tempName
+                    tempScore = s[i + 1]; // store player score value into tempScore
                     sname[i + 1] = sname[i]; //place scores into arrays
                     s[i + 1] = s[i];
-                    sname[i] = temp; //place player names into arrays
-                    s[i] = temp2; //place player values into arrays
+                    sname[i] = tempName; //place player names into arrays
+                    s[i] = tempScore; //place player values into arrays
                     swapped = true; //swapped = true sorting is ture
                 }
             }

@@ -38,8 +38,8 @@ public class MainMenuController : MonoBehaviour
         // Same descending bubble sort as the end screen: it stops after a pass with no swap and
         // keeps the order of equal scores.
         bool swapped = true;
-        string temp; //temo storage for swapping names
-        int temp2; //temp storage for swapping scores
+        string tempName; //temo storage for swapping names
+        int tempScore; //temp storage for swapping scores
         //bubble sort algorithm for sorting values
         while (swapped)
         {
@@ -49,12 +49,12 @@ public class MainMenuController : MonoBehaviour
             {
                 if (s[i] < s[i + 1])
                 {
-                    temp = names[i + 1];
-                    temp2 = s[i + 1];
+                    tempName = names[i + 1];
+                    tempScore = s[i + 1];
                     names[i + 1] = names[i];
                     s[i + 1] = s[i];
-                    names[i] = temp;
-                    s[i] = temp2;
+                    names[i] = tempName;
+                    s[i] = tempScore;
                     swapped = true;
                 }
             }
