@@ -6,7 +6,7 @@ using Xunit;
 // The engine's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The jobs of the game, driven as a user drives the example: typed name, clicks, keys, axes,
+/// <summary>What the game does, driven as a user drives the example: typed name, clicks, keys, axes,
 /// collisions and leaving the view. Each test starts the game afresh with an empty table.</summary>
 public class GameTests
 {
